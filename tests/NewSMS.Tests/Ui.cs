@@ -5,6 +5,8 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace NewSMS.Tests
 {
     // Drives the program's forms as a user would: on one UI thread, with a timer that answers
@@ -12,6 +14,9 @@ namespace NewSMS.Tests
     static class Ui
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        // The file that a file dialog of the program is given, as if the user picked it.
+        public static string FileToOpen;
 
         public static List<string> Run(Action body, Func<string, DialogResult> answer = null)
         {
@@ -27,6 +32,12 @@ namespace NewSMS.Tests
                         string text = (string)box.GetType().GetField("msgbox_text", Any).GetValue(box);
                         texts.Add(text);
                         box.DialogResult = answer == null ? DialogResult.No : answer(text);
+                    }
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DialogForm").ToList())
+                    {
+                        object files = dialog.GetType().GetField("owner", Any).GetValue(dialog);
+                        Get<ComboBox>(files, "fileNameComboBox").Text = FileToOpen;
+                        Call(files, "OnClickOpenSaveButton", null, EventArgs.Empty);
                     }
                 };
                 timer.Start();
@@ -53,10 +64,20 @@ namespace NewSMS.Tests
             return form;
         }
 
-        public static T Get<T>(object owner, string field) => (T)owner.GetType().GetField(field, Any).GetValue(owner);
+        public static string Data(string name) => System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
+
+        // A field or method of the object's class or of one it derives from.
+        static T Member<T>(object owner, Func<Type, T> find) where T : MemberInfo
+        {
+            for (Type type = owner.GetType(); ; type = type.BaseType)
+                if (find(type) is T member)
+                    return member;
+        }
+
+        public static T Get<T>(object owner, string field) => (T)Member(owner, t => t.GetField(field, Any)).GetValue(owner);
 
         public static object Call(object owner, string method, params object[] args) =>
-            owner.GetType().GetMethod(method, Any).Invoke(owner, args);
+            Member(owner, t => t.GetMethod(method, Any)).Invoke(owner, args);
 
         // A click on a button, shown or hidden.
         public static void Click(Control control) => Call(control, "OnClick", EventArgs.Empty);
