@@ -250,10 +250,11 @@ namespace NewSMS
                 foreach (string str in MobNo)
                 {
                     if ((str.Length == 10) && (CheckNumber(str)))
-                        return true;
+                        continue;
                     else
                         return false;
                 }
+                return true;
             }
             else
             {
@@ -1201,7 +1202,8 @@ namespace NewSMS
                 for (i = 0; i < grd.Rows.Count; i++)
                 {
                     grd.Rows[i].Cells[0].Value = true;
-                    CheckedRowList.Add(i);
+                    if (!CheckedRowList.Contains(i))
+                        CheckedRowList.Add(i);
                 }
             }
             else

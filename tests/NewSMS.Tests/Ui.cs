@@ -31,7 +31,7 @@ namespace NewSMS.Tests
                     {
                         string text = (string)box.GetType().GetField("msgbox_text", Any).GetValue(box);
                         texts.Add(text);
-                        box.DialogResult = answer == null ? DialogResult.No : answer(text);
+                        box.DialogResult = answer == null ? DialogResult.OK : answer(text);
                     }
                     foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DialogForm").ToList())
                     {
@@ -62,6 +62,14 @@ namespace NewSMS.Tests
             form.Show();
             Application.DoEvents();
             return form;
+        }
+
+        public static void LogIn(Form1 form, string user, string password, string sender, int serverIndex)
+        {
+            Get<TextBox>(form, "txtUserName").Text = user;
+            Get<TextBox>(form, "txtPsw").Text = password;
+            Get<TextBox>(form, "txtSenderId").Text = sender;
+            Get<ComboBox>(form, "cmbServer").SelectedIndex = serverIndex;
         }
 
         public static string Data(string name) => System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
