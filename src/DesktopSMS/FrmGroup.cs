@@ -207,6 +207,8 @@ namespace DesktopSMS
             url = url + "&password=" + AppVar.password;
             url = url + "&group_name=" + txtGrpnm.Text;
             url = url + "&group_id=" + grpid;
+            String retMsg = "";
+            newSms.ExecuteURL(url, ref retMsg);
         }
     }
 }

@@ -18,9 +18,13 @@ namespace NewSMS.Tests
         // The file that a file dialog of the program is given, as if the user picked it.
         public static string FileToOpen;
 
+        // What the user does in the program's groups dialog, done once for each FrmGroup that opens.
+        public static Action<Form> Dialog;
+
         public static List<string> Run(Action body, Func<string, DialogResult> answer = null)
         {
             var texts = new List<string>();
+            var handled = new HashSet<Form>();
             Exception failure = null;
             var thread = new Thread(() =>
             {
@@ -39,6 +43,8 @@ namespace NewSMS.Tests
                         Get<ComboBox>(files, "fileNameComboBox").Text = FileToOpen;
                         Call(files, "OnClickOpenSaveButton", null, EventArgs.Empty);
                     }
+                    foreach (Form dialog in Application.OpenForms.OfType<DesktopSMS.FrmGroup>().Where(handled.Add).ToList())
+                        dialog.BeginInvoke(Dialog, dialog); // outside the tick, so that the timer still answers its message boxes
                 };
                 timer.Start();
                 try { body(); }
