@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Builds the SMS sender and starts it under Mono on the user's display, with the stand-ins from stubs/:
-# the gateway stand-in listens on 127.0.0.1 (GATEWAY_PORT, 8780 unless set) and is the program's HTTP proxy.
+# the gateway stand-in listens on 127.0.0.1 (GATEWAY_PORT, 8780 unless set) and is the program's HTTP proxy,
+# and Mono's HKLM and HKCR are the registry data in stubs/registry.
 set -e
 cd "$(dirname "$0")"
 dotnet build src/NewSMS/NewSMS.csproj -v q -nologo
@@ -13,4 +14,4 @@ until (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; do
   kill -0 $gateway
   sleep 0.2
 done
-http_proxy="http://127.0.0.1:$port" MONO_IOMAP=all mono src/NewSMS/bin/Debug/net48/NewSMS.exe
+http_proxy="http://127.0.0.1:$port" MONO_REGISTRY_PATH="$PWD/stubs/registry" MONO_IOMAP=all mono src/NewSMS/bin/Debug/net48/NewSMS.exe

@@ -26,8 +26,7 @@ namespace NewSMS.Tests
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            string dll = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                "../../../../../stubs/Gateway/bin/Debug/net10.0/Gateway.dll"));
+            string dll = Path.Combine(Ui.Root, "stubs/Gateway/bin/Debug/net10.0/Gateway.dll");
             process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --urls http://127.0.0.1:{port}")
             {
                 UseShellExecute = false,

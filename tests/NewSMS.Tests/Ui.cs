@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -14,6 +16,26 @@ namespace NewSMS.Tests
     static class Ui
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
+
+        // Before the first registry access: HKLM and HKCR are a copy of the stand-in data (stubs/registry),
+        // as start.sh points Mono at it. HKCU is the user's own (~/.mono/registry).
+        static Ui()
+        {
+            string source = Path.Combine(Root, "stubs", "registry");
+            string copy = Path.Combine(Path.GetTempPath(), "NewSMS.Tests.registry." + Guid.NewGuid());
+            foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+            {
+                string target = copy + file.Substring(source.Length);
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", copy);
+        }
+
+        // The program's own key, which SetRegKey writes.
+        public static RegistryKey ProgramKey => Registry.CurrentUser.CreateSubKey("Software\\BELSATOR");
 
         // The file that a file dialog of the program is given, as if the user picked it.
         public static string FileToOpen;
@@ -78,7 +100,7 @@ namespace NewSMS.Tests
             Get<ComboBox>(form, "cmbServer").SelectedIndex = serverIndex;
         }
 
-        public static string Data(string name) => System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
+        public static string Data(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
 
         // A field or method of the object's class or of one it derives from.
         static T Member<T>(object owner, Func<Type, T> find) where T : MemberInfo
