@@ -266,7 +266,6 @@ namespace NewSMS
                 else
                     return false;
             }
-            return false;
         }
         private bool IsInputValid()
         {

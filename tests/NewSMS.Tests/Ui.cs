@@ -76,8 +76,10 @@ namespace NewSMS.Tests
                     f.Dispose();
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
-            thread.Join();
+            if (!thread.Join(TimeSpan.FromMinutes(1)))
+                throw new TimeoutException("The program's window is still waiting");
             if (failure != null)
                 throw new Exception("UI thread failed", failure);
             return texts;
