@@ -25,6 +25,23 @@ namespace NewSMS.Tests
             Ui.Click(Ui.Get<Button>(form, "btnAddMbClm"));
         }
 
+        static Form1 OpenWithTypedNumbers(int server, string message, string numbers)
+        {
+            var form = Ui.Open();
+            Ui.LogIn(form, "client1", "pass1", "SENDRA", server);
+            Compose(form, message, true);
+            Ui.Get<TextBox>(form, "txtMobNo").Text = numbers;
+            return form;
+        }
+
+        static void Schedule(Form1 form, DateTime day, string hour, string minute)
+        {
+            Ui.Get<RadioButton>(form, "rdbSendSheduled").Checked = true;
+            Ui.Get<DateTimePicker>(form, "dtpSheduleTime").Value = day;
+            Ui.Get<ComboBox>(form, "cmbhours").SelectedItem = hour;
+            Ui.Get<ComboBox>(form, "cmbmin").SelectedItem = minute;
+        }
+
         static Form1 OpenWithSheet(string user, string password, string sender)
         {
             Ui.FileToOpen = Ui.Data("contacts.xlsx");
@@ -96,10 +113,7 @@ namespace NewSMS.Tests
             int before = Gateway.Output().Length;
             Ui.Run(() =>
             {
-                var form = Ui.Open();
-                Ui.LogIn(form, "client1", "pass1", "SENDRA", 3);
-                Compose(form, "Office closed today", true);
-                Ui.Get<TextBox>(form, "txtMobNo").Text = "9811122233,9822233344";
+                var form = OpenWithTypedNumbers(3, "Office closed today", "9811122233,9822233344");
                 Ui.Click(Ui.Get<Button>(form, "btnSend"));
             });
             var sent = Gateway.SentSince(before);
@@ -116,14 +130,8 @@ namespace NewSMS.Tests
             {
                 foreach (int server in new[] { 1, 3 })
                 {
-                    var form = Ui.Open();
-                    Ui.LogIn(form, "client1", "pass1", "SENDRA", server);
-                    Compose(form, "Reminder", true);
-                    Ui.Get<TextBox>(form, "txtMobNo").Text = "9811122233";
-                    Ui.Get<RadioButton>(form, "rdbSendSheduled").Checked = true;
-                    Ui.Get<DateTimePicker>(form, "dtpSheduleTime").Value = day;
-                    Ui.Get<ComboBox>(form, "cmbhours").SelectedItem = "10";
-                    Ui.Get<ComboBox>(form, "cmbmin").SelectedItem = "30";
+                    var form = OpenWithTypedNumbers(server, "Reminder", "9811122233");
+                    Schedule(form, day, "10", "30");
                     Ui.Click(Ui.Get<Button>(form, "btnSend"));
                 }
             });
@@ -175,22 +183,13 @@ namespace NewSMS.Tests
 
                 foreach (string numbers in new[] { "98111,9822233344", "9811122233,98222" })
                 {
-                    form = Ui.Open();
-                    Ui.LogIn(form, "client1", "pass1", "SENDRA", 1);
-                    Compose(form, "Hello", true);
-                    Ui.Get<TextBox>(form, "txtMobNo").Text = numbers;
+                    form = OpenWithTypedNumbers(1, "Hello", numbers);
                     Ui.Click(Ui.Get<Button>(form, "btnSend"));
                     Assert.NotEqual("", Ui.Get<ErrorProvider>(form, "err").GetError(Ui.Get<TextBox>(form, "txtMobNo")));
                 }
 
-                form = Ui.Open();
-                Ui.LogIn(form, "client1", "pass1", "SENDRA", 1);
-                Compose(form, "Soon", true);
-                Ui.Get<TextBox>(form, "txtMobNo").Text = "9811122233";
-                Ui.Get<RadioButton>(form, "rdbSendSheduled").Checked = true;
-                Ui.Get<DateTimePicker>(form, "dtpSheduleTime").Value = next.Date;
-                Ui.Get<ComboBox>(form, "cmbhours").SelectedItem = next.ToString("HH");
-                Ui.Get<ComboBox>(form, "cmbmin").SelectedItem = next.ToString("mm");
+                form = OpenWithTypedNumbers(1, "Soon", "9811122233");
+                Schedule(form, next.Date, next.ToString("HH"), next.ToString("mm"));
                 Ui.Click(Ui.Get<Button>(form, "btnSend"));
             });
             Assert.Empty(Gateway.SentSince(before));
