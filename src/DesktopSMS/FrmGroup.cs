@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Web;
 using System.Windows.Forms;
 
 namespace DesktopSMS
@@ -25,27 +26,27 @@ namespace DesktopSMS
             newSms = new SMS();
             String url = "", retMsg = "";
 
-            if (mode == 1)
+            if (mode == 1 && txtGrpnm.Text.Trim() != "")
             {
                 if (txtGrpnm.Text.Trim() != "")
                 {
                     url = "http://203.0.113.10/api/add_group.php?";
                     url = url + "user=" + AppVar.usernm;
                     url = url + "&password=" + AppVar.password;
-                    url = url + "&group_name=" + txtGrpnm.Text;
+                    url = url + "&group_name=" + HttpUtility.UrlEncode(txtGrpnm.Text);
                 }
                 else
                 {
                     url = "http://203.0.113.10/api/edit_group.php?";
                     url = url + "user=" + AppVar.usernm;
                     url = url + "&password=" + AppVar.password;
-                    url = url + "&group_name=" + txtGrpnm.Text;
+                    url = url + "&group_name=" + HttpUtility.UrlEncode(txtGrpnm.Text);
                     url = url + "&group_id=" + AppVar.grpId;
                 }
             }
             else if (mode == 2)
             {
-                if (txtGrpnm.Text.Trim() != null && AppVar.grpId != "")
+                if (txtGrpnm.Text.Trim() != null && !String.IsNullOrEmpty(AppVar.grpId))
                 {
                     this.DialogResult = DialogResult.OK;
                 }
@@ -122,7 +123,7 @@ namespace DesktopSMS
         private void lstGrpid_DoubleClick(object sender, EventArgs e)
         {
             String[] strValue;
-            strValue = lstGrpid.SelectedItem.ToString().Split(new string[] { "          " }, StringSplitOptions.RemoveEmptyEntries);
+            strValue = (lstGrpid.SelectedItem ?? "").ToString().Split(new string[] { "          " }, StringSplitOptions.RemoveEmptyEntries);
 
             if (strValue.Length == 2)
             {
@@ -186,11 +187,11 @@ namespace DesktopSMS
         private void btnSaveCnt_Click(object sender, EventArgs e)
         {
             String name, contID, grid, grpid = "";
-            int selRow = grd.SelectedRows[0].Index;
+            int selRow = grd.CurrentRow.Index;
 
-            name = grd.SelectedRows[0].Cells["NAME"].Value.ToString();
-            contID = grd.SelectedRows[0].Cells["ID"].Value.ToString();
-            grid = grd.SelectedRows[0].Cells["GRPNM"].Value.ToString();
+            name = grd.CurrentRow.Cells["NAME"].Value.ToString();
+            contID = grd.CurrentRow.Cells["ID"].Value.ToString();
+            grid = grd.CurrentRow.Cells["GRPNM"].Value.ToString();
 
             foreach (KeyValuePair<string, string> kp in grpDct)
             {
@@ -205,7 +206,7 @@ namespace DesktopSMS
             url = "http://203.0.113.10/api/edit_group.php?";
             url = url + "user=" + AppVar.usernm;
             url = url + "&password=" + AppVar.password;
-            url = url + "&group_name=" + txtGrpnm.Text;
+            url = url + "&group_name=" + HttpUtility.UrlEncode(txtGrpnm.Text);
             url = url + "&group_id=" + grpid;
             String retMsg = "";
             newSms.ExecuteURL(url, ref retMsg);

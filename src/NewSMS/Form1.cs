@@ -15,6 +15,7 @@ namespace NewSMS
     using System.IO;
     using System.Reflection;
     using System.Runtime.CompilerServices;
+    using System.Security.Cryptography;
     using System.Text;
     using System.Web;
     using System.Windows.Forms;
@@ -476,6 +477,9 @@ namespace NewSMS
             bool flag = false;
             btnSend.Enabled = false;
             SetRegKey();
+            AppVar.usernm = txtUserName.Text;
+            AppVar.password = txtPsw.Text;
+            AppVar.senderId = txtSenderId.Text;
             SetPrgBarvalues();
             txtMessageLog.Text += "Message Sending...!!!!";
             txtMessageLog.Text += Environment.NewLine;
@@ -566,7 +570,7 @@ namespace NewSMS
                             foreach (int rwIndex in CheckedRowList)
                             {
                                 MakeMsg(txtMessage.Text, rwIndex);
-                                flag = SendMessage(rwIndex, txtPreview.Text, dt);
+                                flag |= SendMessage(rwIndex, txtPreview.Text, dt);
                             }
                         }
 
@@ -681,7 +685,7 @@ namespace NewSMS
             List<string> result = new List<string>();
             foreach (string[] array in lstResult)
             {
-                result.Add(String.Join(",", array));
+                result.Add(String.Join(",", Array.FindAll(array, mob => !String.IsNullOrEmpty(mob))));
             }
             progressBar1.Maximum = result.Count;
             return result;
@@ -819,9 +823,10 @@ namespace NewSMS
             RegistryKey rk = Registry.CurrentUser;
             rk = rk.CreateSubKey("Software\\BELSATOR");
             rk.SetValue("UserName", txtUserName.Text);
-            rk.SetValue("Password", txtPsw.Text);
+            rk.SetValue("Password", ProtectedData.Protect(Encoding.UTF8.GetBytes(txtPsw.Text), null, DataProtectionScope.CurrentUser));
             rk.SetValue("SenderID", txtSenderId.Text);
             rk.SetValue("ExcelPath", txtBrowse.Text);
+            rk.Close();
         }
 
         public void GetRegKey()
@@ -838,7 +843,9 @@ namespace NewSMS
                     txtUserName.Text = rk.GetValue("UserName").ToString();
                 else
                     txtUserName.Text = "";
-                if (pws != null)
+                if (pws is byte[])
+                    txtPsw.Text = Encoding.UTF8.GetString(ProtectedData.Unprotect((byte[])pws, null, DataProtectionScope.CurrentUser));
+                else if (pws != null)
                     txtPsw.Text = rk.GetValue("Password").ToString();
                 else
                     txtPsw.Text = "";
@@ -866,6 +873,7 @@ namespace NewSMS
                 }
             }
             catch { }
+            rk.Close();
         }
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -1074,6 +1082,7 @@ namespace NewSMS
                 }
             }
             catch { }
+            regKey.Close();
             dtpSheduleTime.Value = DateTime.Now;
             txtMessage.Text = "";
             txtPreview.Text = "";
@@ -1183,7 +1192,7 @@ namespace NewSMS
 
         private void lstClm_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            if (lstClm.SelectedItem.ToString() != null)
+            if (lstClm.SelectedItem != null)
             {
                 txtMessage.Text += "[" + lstClm.SelectedItem.ToString() + "]";
                 selectedClmList.Add(lstClm.SelectedItem);

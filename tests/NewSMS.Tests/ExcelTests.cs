@@ -32,7 +32,7 @@ namespace NewSMS.Tests
                 sheet.SelectedIndex = 1;
                 bigRows = grid.Rows.Count;
             });
-            Assert.Equal(new[] { "Contacts$", "Big$" }, sheets);
+            Assert.Equal(new[] { "Contacts$", "Big$", "Partial$" }, sheets);
             Assert.Equal(new[] { "Name", "Mobile", "City", "Occup", "Email" }, fields);
             Assert.Equal("Records : 3", records);
             Assert.Equal("9123456789", mobile);
@@ -55,6 +55,7 @@ namespace NewSMS.Tests
                 var fields = Ui.Get<ListBox>(form, "lstClm");
                 var text = Ui.Get<TextBox>(form, "txtMessage");
                 text.Text = "Dear ";
+                Ui.Call(fields, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 90, 0)); // on no field
                 fields.SelectedItem = "Name";
                 Ui.Call(fields, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
                 text.Text += ", from [City].";

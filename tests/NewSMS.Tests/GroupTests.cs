@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
+using DesktopSMS.GeneralClass;
 using Xunit;
 
 namespace NewSMS.Tests
@@ -11,6 +12,8 @@ namespace NewSMS.Tests
         public void GroupDialogSavesAGroupTakesTheSheetsContactsAndUpdatesThem()
         {
             string[] groups = null, contacts = null;
+            DialogResult withoutGroup = DialogResult.None;
+            AppVar.grpId = null; // as in a program just started
             int before = Gateway.Output().Length;
             Ui.FileToOpen = Ui.Data("contacts.xlsx");
             var texts = Ui.Run(() =>
@@ -23,7 +26,8 @@ namespace NewSMS.Tests
 
                 Ui.Dialog = dialog =>
                 {
-                    Ui.Get<TextBox>(dialog, "txtGrpnm").Text = "Family";
+                    Ui.Call(Ui.Get<ListBox>(dialog, "lstGrpid"), "OnDoubleClick", System.EventArgs.Empty); // on no group
+                    Ui.Get<TextBox>(dialog, "txtGrpnm").Text = "Friends & Family";
                     Ui.Click(Ui.Get<Button>(dialog, "btnGrp"));
                     groups = Ui.Get<ListBox>(dialog, "lstGrpid").Items.Cast<string>().ToArray();
                 };
@@ -31,6 +35,8 @@ namespace NewSMS.Tests
 
                 Ui.Dialog = dialog =>
                 {
+                    Ui.Click(Ui.Get<Button>(dialog, "btnGrp"));
+                    withoutGroup = dialog.DialogResult;
                     var list = Ui.Get<ListBox>(dialog, "lstGrpid");
                     list.SelectedItem = groups.Single();
                     Ui.Call(list, "OnDoubleClick", System.EventArgs.Empty);
@@ -43,23 +49,31 @@ namespace NewSMS.Tests
                     var grid = Ui.Get<DataGridView>(dialog, "grd");
                     contacts = grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
                         .Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Skip(1).Select(c => c.Value))).ToArray();
-                    grid.Rows[0].Selected = true;
-                    Ui.Get<TextBox>(dialog, "txtGrpnm").Text = "Relatives";
+                    var list = Ui.Get<ListBox>(dialog, "lstGrpid");
+                    list.SelectedItem = groups.Single();
+                    Ui.Call(list, "OnDoubleClick", System.EventArgs.Empty);
+                    Ui.Get<TextBox>(dialog, "txtGrpnm").Text = "";
+                    Ui.Click(Ui.Get<Button>(dialog, "btnGrp")); // Save with no name: nothing to save
+                    grid.CurrentCell = grid.Rows[1].Cells[2]; // a cell, not a whole row
+                    Ui.Get<TextBox>(dialog, "txtGrpnm").Text = "Uncles & Aunts";
                     Ui.Click(Ui.Get<Button>(dialog, "btnSaveCnt"));
                     dialog.Close();
                 };
                 Ui.Click(Ui.Get<Button>(form, "btnAddGrp"));
             });
-            Assert.Matches(@"^\d+ +Family$", groups.Single());
+            Assert.Matches(@"^\d+ +Friends & Family$", groups.Single());
+            Assert.NotEqual(DialogResult.OK, withoutGroup);
             Assert.Contains("Group Saved...!!!!", texts);
             Assert.Contains("Contacts Added Successfully ...!!!!", texts);
             Assert.Equal(new[]
             {
-                "Asha|9123456789|Family|Pune|Teacher|asha@example.com",
-                "Ravi|9234567890|Family|Nagpur|Clerk|ravi@example.com",
-                "Meena|9345678901|Family|Nashik|Nurse|meena@example.com",
+                "Asha|9123456789|Friends & Family|Pune|Teacher|asha@example.com",
+                "Ravi|9234567890|Friends & Family|Nagpur|Clerk|ravi@example.com",
+                "Meena|9345678901|Friends & Family|Nashik|Nurse|meena@example.com",
             }, contacts);
-            Assert.Contains(Gateway.Output().Skip(before), l => l.StartsWith("group ") && l.EndsWith(" user=client3 renamed=Relatives"));
+            var renamed = Gateway.Output().Skip(before).Where(l => l.StartsWith("group ") && l.Contains(" renamed=")).ToArray();
+            Assert.Single(renamed);
+            Assert.EndsWith(" user=client3 renamed=Uncles & Aunts", renamed[0]);
         }
     }
 }

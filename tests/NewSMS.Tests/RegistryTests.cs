@@ -43,16 +43,19 @@ namespace NewSMS.Tests
         public void LoginSavedByCheckBalanceComesBackInANewWindow()
         {
             string[] shown = null;
+            object stored = null;
             Ui.Run(() =>
             {
                 var form = Ui.Open();
                 Ui.LogIn(form, "client3", "pass3", "SENDRC", 1);
                 Ui.Click(Ui.Get<Button>(form, "btnSmsbalance"));
                 form.Dispose();
+                stored = Ui.ProgramKey.GetValue("Password");
                 form = Ui.Open();
                 shown = new[] { "txtUserName", "txtPsw", "txtSenderId" }.Select(f => Ui.Get<TextBox>(form, f).Text).ToArray();
             });
             Assert.Equal(new[] { "client3", "pass3", "SENDRC" }, shown);
+            Assert.IsType<byte[]>(stored); // not the password as it is typed
         }
     }
 }

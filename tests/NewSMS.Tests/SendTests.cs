@@ -42,12 +42,13 @@ namespace NewSMS.Tests
             Ui.Get<ComboBox>(form, "cmbmin").SelectedItem = minute;
         }
 
-        static Form1 OpenWithSheet(string user, string password, string sender)
+        static Form1 OpenWithSheet(string user, string password, string sender, int sheet = 0)
         {
             Ui.FileToOpen = Ui.Data("contacts.xlsx");
             var form = Ui.Open();
             Ui.LogIn(form, user, password, sender, 1);
             Ui.Click(Ui.Get<Button>(form, "btnBrowse"));
+            Ui.Get<ComboBox>(form, "cmbSheetNm").SelectedIndex = sheet;
             return form;
         }
 
@@ -101,15 +102,23 @@ namespace NewSMS.Tests
                 Ui.Call(Ui.Get<DataGridView>(form, "grd"), "OnCellClick", new DataGridViewCellEventArgs(0, 0));
                 Ui.Get<CheckBox>(form, "chkSelectAll").Checked = true;
                 Ui.Click(Ui.Get<Button>(form, "btnSend"));
+
+                form = OpenWithSheet("client1", "pass1", "SENDRA", 2); // Ravi's mobile cell is empty
+                Compose(form, "Meeting at 6 pm", true);
+                ChooseMobileColumn(form);
+                Ui.Get<CheckBox>(form, "chkSelectAll").Checked = true;
+                Ui.Click(Ui.Get<Button>(form, "btnSend"));
             });
             var sent = Gateway.SentSince(before);
-            Assert.Single(sent);
+            Assert.Equal(2, sent.Length);
             Assert.Matches("to=9123456789,9234567890,9345678901 .* text=Meeting at 5 pm$", sent[0]);
+            Assert.Matches("to=9123456789,9345678901 .* text=Meeting at 6 pm$", sent[1]);
         }
 
         [Fact]
         public void CommonSendToTypedNumbers()
         {
+            AppVar.usernm = AppVar.password = AppVar.senderId = null; // as in a program just started
             int before = Gateway.Output().Length;
             Ui.Run(() =>
             {
@@ -181,6 +190,10 @@ namespace NewSMS.Tests
                 Ui.Get<CheckBox>(form, "chkSelectAll").Checked = true;
                 Ui.Click(Ui.Get<Button>(form, "btnSend"));
 
+                form = OpenWithTypedNumbers(1, "Hello", "9811122233");
+                Ui.Get<TextBox>(form, "txtSenderId").Text = "SENDRB"; // not client1's: the gateway refuses it
+                Ui.Click(Ui.Get<Button>(form, "btnSend"));
+
                 foreach (string numbers in new[] { "98111,9822233344", "9811122233,98222" })
                 {
                     form = OpenWithTypedNumbers(1, "Hello", numbers);
@@ -194,7 +207,8 @@ namespace NewSMS.Tests
             });
             Assert.Empty(Gateway.SentSince(before));
             Assert.Contains("You don't have sufficient balance to send SMS", texts);
-            Assert.Equal(3, texts.Count(t => t == "Meessage Sending Failed..!!! "));
+            Assert.Equal(4, texts.Count(t => t == "Meessage Sending Failed..!!! "));
+            Assert.DoesNotContain("Meessage Sent..!!! ", texts);
             Assert.Contains("Please Select More Than 15 Minutes From Current Time. ", texts);
         }
 

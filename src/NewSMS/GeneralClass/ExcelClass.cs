@@ -34,7 +34,7 @@ namespace NewSMS.GeneralClass
                     break;
             }
             RegistryKey masterKey = Registry.ClassesRoot;
-            RegistryKey lKey = masterKey.OpenSubKey(lTypeName);
+            using RegistryKey lKey = masterKey.OpenSubKey(lTypeName);
             return (lKey != null);
 
         }
@@ -85,7 +85,7 @@ namespace NewSMS.GeneralClass
                 {
                     if (filePath != "")
                     {
-                        OleDbConnection ExcelCon = new OleDbConnection(GetConString(filePath, header));
+                        using OleDbConnection ExcelCon = new OleDbConnection(GetConString(filePath, header));
                         ExcelCon.Open();
 
                         OleDbCommand ExcelComd = new OleDbCommand(strCount, ExcelCon);

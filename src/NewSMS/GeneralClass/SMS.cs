@@ -76,7 +76,7 @@ namespace NewSMS.GeneralClass
                 }
             }
 
-            return (ExecuteURL(url, ref retMsg));
+            return (ExecuteURL(url, ref retMsg) && !retMsg.Contains("code"));
         }
         public String UrlEncode(string msg)
         {
@@ -90,7 +90,7 @@ namespace NewSMS.GeneralClass
 
             try
             {
-                StreamReader sReader = new StreamReader(WebRequest.Create(sPostUrl).GetResponse().GetResponseStream());
+                using StreamReader sReader = new StreamReader(WebRequest.Create(sPostUrl).GetResponse().GetResponseStream());
                 sRetMSG = sReader.ReadToEnd();
                 result = true;
 

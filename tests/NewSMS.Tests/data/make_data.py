@@ -15,6 +15,10 @@ big = book.create_sheet("Big")
 big.append(["Name", "Mobile"])
 for i in range(501):
     big.append(["Person %d" % i, 9000000000 + i])
+partial = book.create_sheet("Partial")
+partial.append(heading[:2])
+for name, mobile in [("Asha", 9123456789), ("Ravi", None), ("Meena", 9345678901)]:
+    partial.append([name, mobile])
 book.save("contacts.xlsx")
 
 book = xlwt.Workbook()
