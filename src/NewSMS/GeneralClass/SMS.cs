@@ -80,9 +80,7 @@ namespace NewSMS.GeneralClass
         }
         public String UrlEncode(string msg)
         {
-            string newMsg = msg;
-            String pMsg = HttpUtility.UrlEncode(newMsg);
-            return pMsg;
+            return HttpUtility.UrlEncode(msg);
         }
         public Boolean ExecuteURL(String sPostUrl, ref String sRetMSG)
         {
