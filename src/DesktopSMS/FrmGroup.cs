@@ -93,7 +93,7 @@ namespace DesktopSMS
                     foreach (String str in retArr)
                     {
                         lstGrpid.Items.Add(str.Replace("|", "          "));
-                        strValues = str.ToString().Split('|');
+                        strValues = str.Split('|');
                         if (strValues.Length == 2)
                         {
                             grpDct.Add(strValues[0], strValues[1]);
@@ -155,7 +155,7 @@ namespace DesktopSMS
                     retArr = retMsg.Split(new string[] { "<br>" }, StringSplitOptions.RemoveEmptyEntries);
                     foreach (String str in retArr)
                     {
-                        strValues = str.ToString().Split('|');
+                        strValues = str.Split('|');
                         dtRow = dtCnt.NewRow();
                         dtRow["ID"] = strValues[0];
                         dtRow["NAME"] = strValues[1];
@@ -186,16 +186,15 @@ namespace DesktopSMS
 
         private void btnSaveCnt_Click(object sender, EventArgs e)
         {
-            String name, contID, grid, grpid = "";
-            int selRow = grd.CurrentRow.Index;
+            String name, contID, grpnm, grpid = "";
 
             name = grd.CurrentRow.Cells["NAME"].Value.ToString();
             contID = grd.CurrentRow.Cells["ID"].Value.ToString();
-            grid = grd.CurrentRow.Cells["GRPNM"].Value.ToString();
+            grpnm = grd.CurrentRow.Cells["GRPNM"].Value.ToString();
 
             foreach (KeyValuePair<string, string> kp in grpDct)
             {
-                if (kp.Value == grid)
+                if (kp.Value == grpnm)
                 {
                     grpid = kp.Key;
                 }
