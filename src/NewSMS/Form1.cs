@@ -439,11 +439,11 @@ namespace NewSMS
         public void CheckBalance()
         {
             string bal = "";
-            string BeautifyErrorMessage = "";
+            string retMsg = "";
             long bl;
             SMS SMsgObj = new SMS();
             AppVar.GMSGMODE = cmbServer.SelectedValue == null ? 0 : int.Parse(cmbServer.SelectedValue.ToString());
-            bal=SMsgObj.CheckBalance(ref BeautifyErrorMessage);
+            bal=SMsgObj.CheckBalance(ref retMsg);
 
            
 
@@ -756,9 +756,8 @@ namespace NewSMS
                 int rplIndx = 0;
                 msg = msg.Replace("[", "~[");
                 msg = msg.Replace("]", "]~");
-                string[] msgArr = msg.Split('~');
-                msgArray = msgArr;
-                foreach (string item in msgArr)
+                msgArray = msg.Split('~');
+                foreach (string item in msgArray)
                 {
                     if (dctSelectedClmIndex.ContainsKey(item))
                     {
@@ -771,17 +770,17 @@ namespace NewSMS
                     rplIndx++;
                 }
                 txtPreview.Text = "";
-                foreach (string msgArrayIndex in msgArray)
+                foreach (string msgPart in msgArray)
                 {
-                    if (msgArrayIndex != null)
+                    if (msgPart != null)
                     {
-                        if (msgArrayIndex.Contains("/"))
+                        if (msgPart.Contains("/"))
                         {
-                            msgArrayIndex.Replace("/", " ");
-                            UpdateHeaderMessageView(msgArrayIndex, rwIndex);
+                            msgPart.Replace("/", " ");
+                            UpdateHeaderMessageView(msgPart, rwIndex);
                         }
                         else
-                            UpdateHeaderMessageView(msgArrayIndex, rwIndex);
+                            UpdateHeaderMessageView(msgPart, rwIndex);
                     }
                 }
             }
@@ -792,17 +791,17 @@ namespace NewSMS
                 replMsg = replMsg.Replace("]", "~");
                 string[] m = replMsg.Split('~');
                 txtPreview.Text = "";
-                foreach (string msgArrayIndex in m)
+                foreach (string msgPart in m)
                 {
-                    if (msgArrayIndex != null)
+                    if (msgPart != null)
                     {
-                        if (msgArrayIndex.Contains("/"))
+                        if (msgPart.Contains("/"))
                         {
-                            msgArrayIndex.Replace("/", " ");
-                            UpdateMessageView(msgArrayIndex, rwIndex);
+                            msgPart.Replace("/", " ");
+                            UpdateMessageView(msgPart, rwIndex);
                         }
                         else
-                            UpdateMessageView(msgArrayIndex, rwIndex);
+                            UpdateMessageView(msgPart, rwIndex);
                     }
                 }
 
@@ -1202,7 +1201,7 @@ namespace NewSMS
             lblMsgLength.ForeColor = System.Drawing.Color.Blue;
         }
 
-        private void checkBox1_CheckedChanged_1(object sender, EventArgs e)
+        private void chkSelectAll_CheckedChanged(object sender, EventArgs e)
         {
             int i;
             if (chkSelectAll.Checked)
@@ -1670,7 +1669,7 @@ namespace NewSMS
             this.chkSelectAll.TabIndex = 0x1b;
             this.chkSelectAll.Text = "Select All";
             this.chkSelectAll.UseVisualStyleBackColor = true;
-            this.chkSelectAll.CheckedChanged += new EventHandler(this.checkBox1_CheckedChanged_1);
+            this.chkSelectAll.CheckedChanged += new EventHandler(this.chkSelectAll_CheckedChanged);
             this.lblBalance.AutoSize = true;
             this.lblBalance.Font = new Font("Microsoft Sans Serif", 11f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.lblBalance.ForeColor = Color.Blue;
